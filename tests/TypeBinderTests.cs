@@ -1,0 +1,23 @@
+using System;
+using System.Reflection;
+using Xunit;
+
+namespace App.Loading.Tests
+{
+    public class TypeBinderTests
+    {
+        private const BindingFlags PublicStatic = BindingFlags.Public | BindingFlags.Static;
+
+        [Fact]
+        public void SelectsAndInvokesMethodsByExactSignature()
+        {
+            Assert.Equal(typeof(Math).GetMethod("Max", new[] { typeof(long), typeof(long) }), typeof(Math).GetMethod("Max", PublicStatic, new TypeBinder(typeof(long)), new[] { typeof(long), typeof(long) }, null));
+            Assert.Null(typeof(Math).GetMethod("Max", PublicStatic, new TypeBinder(typeof(int)), new[] { typeof(long), typeof(long) }, null));
+            MethodInfo indexOf = typeof(Array).GetMethod("IndexOf", PublicStatic, new TypeBinder(typeof(int), new[] { typeof(string) }), new[] { typeof(string[]), typeof(string) }, null);
+            Assert.Equal(new[] { typeof(string) }, indexOf.GetGenericArguments());
+            Assert.Equal(7, typeof(Math).InvokeMember("Max", BindingFlags.InvokeMethod | PublicStatic, new TypeBinder(typeof(int)), null, new object[] { 3, 7 }));
+            Assert.Equal(12, new TypeBinder(typeof(int)).ChangeType("12", typeof(int), null));
+            Assert.Null(new TypeBinder(typeof(int)).ChangeType(new object(), typeof(int), null));
+        }
+    }
+}
