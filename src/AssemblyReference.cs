@@ -11,6 +11,6 @@ namespace App.Loading
         public bool IsKindThree() => Kind == 3;
         public bool IsKindOne() => Kind == 1;
         public virtual d Scope { get { return this.scope; } set { this.scope = value; } }
-        public virtual string QualifiedName { get { return (qualifiedName ?? (qualifiedName = base.BaseName + StringDecoder.Decode("", 60906) + Scope.cx())); } }
+        public virtual string QualifiedName { get { return (qualifiedName ?? (qualifiedName = base.BaseName + StringDecoder.Decode("\uEDC6\uEDCA", 60906) + Scope.cx())); } }
     }
 }

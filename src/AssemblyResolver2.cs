@@ -13,7 +13,7 @@ namespace App.Loading
             {
                 type = Type.GetType(reference.BaseName);
                 if (type == null && reference.BaseName != StringDecoder.Decode("", 57655))
-                    throw new InvalidOperationException(string.Format(StringDecoder.Decode("", 62052), reference.QualifiedName));
+                    throw new InvalidOperationException(string.Format(StringDecoder.Decode("\uF227\uF20B\uF211\uF208\uF200\uF244\uF20A\uF20B\uF210\uF244\uF216\uF201\uF217\uF20B\uF208\uF212\uF201\uF244\uF210\uF21D\uF214\uF201\uF244\uF21F\uF254\uF219\uF24A", 62052), reference.QualifiedName));
             }
             return type;
         }

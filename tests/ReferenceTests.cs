@@ -13,7 +13,11 @@ namespace App.Loading.Tests
         {
             Assert.Equal(typeof(string), AssemblyResolver2.ResolveType(Reference("System.String", "mscorlib")));
             Assert.Equal(typeof(TypeBinder), AssemblyResolver2.ResolveType(Reference("App.Loading.TypeBinder", "App.Loading")));
-            Assert.Throws<InvalidOperationException>(() => AssemblyResolver2.ResolveType(Reference("No.Such.Type", "mscorlib")));
+            AssemblyReference button = Reference("System.Windows.Forms.Button", "System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089");
+            Assert.Equal(typeof(System.Windows.Forms.Button), AssemblyResolver2.ResolveType(button));
+            Assert.Equal(typeof(System.Windows.Forms.Button), AssemblyResolver2.ResolveType(new FrameworkReference(button)));
+            AssemblyReference unknown = Reference("No.Such.Type", "mscorlib");
+            Assert.Contains(unknown.QualifiedName, Assert.Throws<InvalidOperationException>(() => AssemblyResolver2.ResolveType(unknown)).Message);
             Assert.Null(AssemblyResolver2.ResolveType(Reference("", "mscorlib")));
             Assert.Equal(new[] { typeof(TypeBinder), typeof(string) }, AssemblyResolver2.ResolveTypes(new[] { Reference("App.Loading.TypeBinder", "App.Loading"), Reference("System.String", "mscorlib") }));
         }
