@@ -19,5 +19,17 @@ namespace App.Loading.Tests
             Assert.Equal(12, new TypeBinder(typeof(int)).ChangeType("12", typeof(int), null));
             Assert.Null(new TypeBinder(typeof(int)).ChangeType(new object(), typeof(int), null));
         }
+
+        public int Number;
+        public string Text;
+
+        [Fact]
+        public void SelectsPropertiesAndFieldsByTheirType()
+        {
+            Assert.Equal(typeof(string).GetProperty("Chars"), typeof(string).GetProperty("Chars", BindingFlags.Public | BindingFlags.Instance, new TypeBinder(typeof(char)), typeof(char), new[] { typeof(int) }, null));
+            Assert.Null(typeof(string).GetProperty("Chars", BindingFlags.Public | BindingFlags.Instance, new TypeBinder(typeof(int)), typeof(int), new[] { typeof(int) }, null));
+            FieldInfo[] fields = { typeof(TypeBinderTests).GetField("Number"), typeof(TypeBinderTests).GetField("Text") };
+            Assert.Equal(fields[1], new TypeBinder(typeof(void)).BindToField(BindingFlags.Public, fields, "x", null));
+        }
     }
 }
