@@ -8,6 +8,7 @@ internal static class Program
         foreach (string arg in args)
         {
             int comma = arg.IndexOf(", ", StringComparison.Ordinal);
+            if (comma < 0) { Console.WriteLine(arg + " -> expected a type name, \", \" and an assembly name"); continue; }
             AssemblyReference reference = new AssemblyReference(arg.Substring(0, comma)) { Scope = new d(arg.Substring(comma + 2)) };
             FrameworkReference framework = new FrameworkReference(reference);
             Console.WriteLine(arg + " -> " + Resolve(reference));

@@ -10,8 +10,8 @@ namespace App.Loading
         private bool hasTypeArguments;
         public TypeBinder(Type returnType) => this.returnType = returnType;
         public TypeBinder(Type returnType, Type[] typeArguments) { this.returnType = returnType; this.typeArguments = typeArguments; this.hasTypeArguments = (typeArguments != null) && (typeArguments.Length != 0); }
-        public override FieldInfo BindToField(BindingFlags bindingAttr, FieldInfo[] match, object value, System.Globalization.CultureInfo culture) { foreach (FieldInfo field in match) if (field.FieldType.Equals(value.GetType())) return field; return null; }
-        public override MethodBase BindToMethod(BindingFlags bindingAttr, MethodBase[] match, ref object[] args, ParameterModifier[] modifiers, System.Globalization.CultureInfo culture, string[] names, out object state) { state = null; foreach (MethodBase method in match) { if (hasTypeArguments == method.IsGenericMethodDefinition) { ParameterInfo[] parameters = method.GetParameters(); if (this.ParametersMatch(parameters, args)) return method; } } return null; }
+        public override FieldInfo BindToField(BindingFlags bindingAttr, FieldInfo[] match, object value, System.Globalization.CultureInfo culture) { foreach (FieldInfo field in match) if (value == null ? !field.FieldType.IsValueType : field.FieldType.Equals(value.GetType())) return field; return null; }
+        public override MethodBase BindToMethod(BindingFlags bindingAttr, MethodBase[] match, ref object[] args, ParameterModifier[] modifiers, System.Globalization.CultureInfo culture, string[] names, out object state) { state = null; foreach (MethodBase method in match) { if (hasTypeArguments == method.IsGenericMethodDefinition) { MethodBase bound = method; if (hasTypeArguments) { try { bound = ((MethodInfo)method).MakeGenericMethod(typeArguments); } catch (Exception) { continue; } } ParameterInfo[] parameters = bound.GetParameters(); if (this.ParametersMatch(parameters, args)) return bound; } } return null; }
         public override object ChangeType(object value, Type type, System.Globalization.CultureInfo culture) { try { return Convert.ChangeType(value, type); } catch (InvalidCastException) { return null; } }
         public override void ReorderArgumentArray(ref object[] args, object state) { }
         public override MethodBase SelectMethod(BindingFlags bindingAttr, MethodBase[] match, Type[] types, ParameterModifier[] modifiers)
@@ -41,7 +41,7 @@ namespace App.Loading
             return result;
         }
         public override PropertyInfo SelectProperty(BindingFlags bindingAttr, PropertyInfo[] match, Type returnType, Type[] indexes, ParameterModifier[] modifiers) { foreach (PropertyInfo property in match) if (property.PropertyType.Equals(returnType)) if (ParametersMatch(property.GetIndexParameters(), indexes)) return property; return null; }
-        private bool ParametersMatch(ParameterInfo[] parameters, object[] args) { if (parameters.Length == args.Length) { for (int index = 0; index < parameters.Length; index++) if (!parameters[index].ParameterType.Equals(args[index].GetType())) return false; return true; } return false; }
+        private bool ParametersMatch(ParameterInfo[] parameters, object[] args) { if (parameters.Length == args.Length) { for (int index = 0; index < parameters.Length; index++) if (args[index] == null ? parameters[index].ParameterType.IsValueType : !parameters[index].ParameterType.Equals(args[index].GetType())) return false; return true; } return false; }
         private static bool ParametersMatch(ParameterInfo[] parameters, Type[] types) { if (parameters.Length == types.Length) { for (int index = 0; index < parameters.Length; index++) if (!parameters[index].ParameterType.Equals(types[index])) return false; return true; } return false; }
     }
 }
