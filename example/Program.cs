@@ -9,7 +9,7 @@ internal static class Program
         {
             int comma = arg.IndexOf(", ", StringComparison.Ordinal);
             if (comma < 0) { Console.WriteLine(arg + " -> expected a type name, \", \" and an assembly name"); continue; }
-            AssemblyReference reference = new AssemblyReference(arg.Substring(0, comma)) { Scope = new d(arg.Substring(comma + 2)) };
+            AssemblyReference reference = new AssemblyReference(arg.Substring(0, comma)) { Scope = new AssemblyScope(arg.Substring(comma + 2)) };
             FrameworkReference framework = new FrameworkReference(reference);
             Console.WriteLine(arg + " -> " + Resolve(reference));
             Console.WriteLine("  FrameworkReference: Kind " + framework.Kind + ", " + framework.QualifiedName + " -> " + Resolve(framework));

@@ -18,6 +18,6 @@ namespace App.Loading
             return type;
         }
         internal static Type[] ResolveTypes(AssemblyReference[] references) { Type[] types = new Type[references.Length]; for (int index = 0; index < references.Length; index++) types[index] = ResolveType(references[index]); return types; }
-        private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args) { Assembly assembly = typeof(g).Assembly; if (args.Name == assembly.FullName) return assembly; return null; }
+        private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args) { Assembly assembly = typeof(ThisAssembly).Assembly; if (args.Name == assembly.FullName) return assembly; return null; }
     }
 }

@@ -5,7 +5,7 @@ namespace App.Loading
         public FrameworkReference(AssemblyReference reference) : base(reference) { }
         public override int Kind => 4;
         public override string BaseName { get => base.BaseName + StringDecoder.Decode("", 57982); }
-        public override string QualifiedName { get => base.BaseName + StringDecoder.Decode("\uEBB0\uEBBC", 60316) + Scope.cx(); }
+        public override string QualifiedName { get => base.BaseName + StringDecoder.Decode("\uEBB0\uEBBC", 60316) + Scope.AssemblyName(); }
         internal static int SelectValue(int value)
         {
             switch (value)

@@ -6,7 +6,7 @@ namespace App.Loading.Tests
 {
     public class ReferenceTests
     {
-        private static AssemblyReference Reference(string name, string scope) => new AssemblyReference(name) { Scope = new d(scope) };
+        private static AssemblyReference Reference(string name, string scope) => new AssemblyReference(name) { Scope = new AssemblyScope(scope) };
 
         [Fact]
         public void ResolvesReferencesToTypes()
@@ -37,7 +37,7 @@ namespace App.Loading.Tests
                 Assert.Throws<NotSupportedException>(() => wrapper.BaseName = "System.Int32");
                 Assert.Equal(typeof(string), AssemblyResolver2.ResolveType(wrapper));
             }
-            d scope = new d("mscorlib");
+            AssemblyScope scope = new AssemblyScope("mscorlib");
             wrappers[1].Scope = scope;
             Assert.Same(scope, inner.Scope);
         }
@@ -46,7 +46,7 @@ namespace App.Loading.Tests
         public void AssemblyResolveHookAnswersOnlyForThisAssembly()
         {
             MethodInfo hook = typeof(AssemblyResolver2).GetMethod("OnAssemblyResolve", BindingFlags.NonPublic | BindingFlags.Static);
-            Assembly assembly = typeof(g).Assembly;
+            Assembly assembly = typeof(ThisAssembly).Assembly;
             Assert.Same(assembly, hook.Invoke(null, new object[] { null, new ResolveEventArgs(assembly.FullName) }));
             Assert.Null(hook.Invoke(null, new object[] { null, new ResolveEventArgs("Other, Version=1.0.0.0") }));
         }

@@ -1,9 +1,9 @@
 namespace App.Loading
 {
-    internal class j
+    internal class NamedReference
     {
         private string baseName;
-        public j(string name) { this.baseName = name; }
+        public NamedReference(string name) { this.baseName = name; }
         public virtual string BaseName { get { return this.baseName; } set { this.baseName = value; } }
     }
 }

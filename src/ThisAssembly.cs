@@ -1,0 +1,6 @@
+namespace App.Loading
+{
+    internal sealed class ThisAssembly
+    {
+    }
+}

@@ -1,6 +1,0 @@
-namespace App.Loading
-{
-    internal sealed class g
-    {
-    }
-}
